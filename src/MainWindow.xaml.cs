@@ -390,8 +390,8 @@ namespace Custom_Dialog
                                 GamingWarningStack.Visibility = Visibility.Hidden;
                                 KillTabsStack.Visibility = Visibility.Hidden;
 
-                                Title.Text = Lang.LocalizedStrings.Instance["titleAllowed"];
-                                repsonseMessage.Text = Lang.LocalizedStrings.Instance["messageAllowed"];
+                                titleResponse.Text = Lang.LocalizedStrings.Instance["titleAllowed"];
+                                responseMessage.Text = Lang.LocalizedStrings.Instance["messageAllowed"];
 
 
                                 WindowState = WindowState.Normal;
@@ -411,8 +411,8 @@ namespace Custom_Dialog
                                 GamingWarningStack.Visibility = Visibility.Hidden;
                                 KillTabsStack.Visibility = Visibility.Hidden;
 
-                                Title.Text = Lang.LocalizedStrings.Instance["titleDenied"];
-                                repsonseMessage.Text = Lang.LocalizedStrings.Instance["messageDenied"];
+                                titleResponse.Text = Lang.LocalizedStrings.Instance["titleDenied"];
+                                responseMessage.Text = Lang.LocalizedStrings.Instance["messageDenied"];
 
                                 WindowState = WindowState.Normal;
                                 break;
@@ -445,8 +445,8 @@ namespace Custom_Dialog
                             GamingWarningStack.Visibility = Visibility.Hidden;
                             KillTabsStack.Visibility = Visibility.Hidden;
 
-                            Title.Text = Lang.LocalizedStrings.Instance["titleAllowed"];
-                            repsonseMessage.Text = Lang.LocalizedStrings.Instance["messageAllowed"];
+                            titleResponse.Text = Lang.LocalizedStrings.Instance["titleAllowed"];
+                            responseMessage.Text = Lang.LocalizedStrings.Instance["messageAllowed"];
 
 
                             WindowState = WindowState.Normal;
@@ -463,8 +463,8 @@ namespace Custom_Dialog
                             GamingWarningStack.Visibility = Visibility.Hidden;
                             KillTabsStack.Visibility = Visibility.Hidden;
 
-                            Title.Text = Lang.LocalizedStrings.Instance["titleDenied"];
-                            repsonseMessage.Text = Lang.LocalizedStrings.Instance["messageIgnored"];
+                            titleResponse.Text = Lang.LocalizedStrings.Instance["titleDenied"];
+                            responseMessage.Text = Lang.LocalizedStrings.Instance["messageIgnored"];
 
                             WindowState = WindowState.Normal;
 

@@ -57,7 +57,7 @@ namespace Custom_Dialog
                     return "no Internet";
                 }
             }
-            catch (Exception err)
+            catch (Exception)
             {
                 return "error";
             }
@@ -292,7 +292,6 @@ namespace Custom_Dialog
 
                 IRestResponse response = client.Execute(requestExtension);
 
-                var statuscode = response.StatusCode;
                 var content = response.Content;
 
                 if (debugMode)
@@ -350,7 +349,6 @@ namespace Custom_Dialog
 
                         IRestResponse response2 = client.Execute(request2);
 
-                        var statuscode2 = response2.StatusCode;
                         var content2 = response2.Content;
 
                         content2 = content2.Replace("[", "").Replace("]", "");
@@ -483,7 +481,7 @@ namespace Custom_Dialog
                     }
                     string message = Lang.LocalizedStrings.Instance["messageError"];
                     string title = "Error";
-                    MessageBox.Show(@message, @title,
+                    MessageBox.Show(message, title,
                                   MessageBoxButton.OK);
                 }
             }
@@ -497,7 +495,7 @@ namespace Custom_Dialog
 
                 string message = Lang.LocalizedStrings.Instance["messageDialogInternetError"];
                 string title = "Error";
-                MessageBox.Show(@message, @title,
+                MessageBox.Show(message, title,
                               MessageBoxButton.OK);
 
             }

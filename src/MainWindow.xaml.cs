@@ -347,7 +347,7 @@ namespace Custom_Dialog
                         request2.AddParameter("application/json", sparam, ParameterType.RequestBody);
 
 
-                        IRestResponse response2 = client.Execute(request2);
+                        IRestResponse response2 = client2.Execute(request2);
 
                         var content2 = response2.Content;
 
